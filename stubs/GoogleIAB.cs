@@ -1,5 +1,5 @@
 // Plain stand-in for the Prime31 Google Play billing plug-in. It answers unpaid: a purchase fails
-// unless a test's own call (markPaid) has marked the product paid; a paid purchase is then held,
+// unless a test's own call has put the product in GoogleIAB.paid; a paid purchase is then held,
 // and the inventory lists what is held. It answers at once, not later as the store does.
 using System;
 using System.Collections;
@@ -27,11 +27,9 @@ namespace Prime31 {
 
 	public static class GoogleIAB {
 		static bool ready;
+		/// <summary>For tests only: products the user pays for when asked; nothing else fills it.</summary>
 		public static HashSet<string> paid = new HashSet<string>();
 		public static List<GooglePurchase> held = new List<GooglePurchase>();
-
-		/// <summary>For tests only: the user pays for this product when it is next asked for.</summary>
-		public static void markPaid(string sku) => paid.Add(sku);
 
 		public static void init(string publicKey) => ready = true;
 

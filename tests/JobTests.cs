@@ -141,7 +141,7 @@ public class JobTests {
 
 	[Fact]
 	public void PaidPurchaseUnlocksSharks() {
-		GoogleIAB.markPaid(sku + "unlocksharks");
+		GoogleIAB.paid.Add(sku + "unlocksharks");
 		Play("Menu", "wait:1", "storebtn", "Unlock All Sharks");
 		Assert.All(SharkGameEnum._sharkBought, key => Assert.Equal(1, PlayerPrefs.GetInt(key)));
 	}
