@@ -9,7 +9,7 @@ using System.Linq;
 using UnityEngine;
 
 public static class Host {
-	public const float frame = 1 / 30f;
+	const float frame = 1 / 30f;
 	public static string scene;
 
 	static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action> {
