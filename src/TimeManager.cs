@@ -126,10 +126,10 @@ public class TimeManager : MonoBehaviour
     void OnGUI()
     {
         GUI.skin = TimeSkin; 
-        if (timerfalse == false && PlayerPrefs.GetString("HelpShowing") != "true")
+        if (timerfalse == false && PlayerPrefs.GetString("HelpShowing") != "true" && Event.current.type == EventType.Repaint) //Once a frame
         {
             {
-				guiTime -= Time.deltaTime/2; //The Remaining Seconds of the Level
+				guiTime -= Time.deltaTime; //The Remaining Seconds of the Level
                 restSeconds = (float)(countDownSeconds - guiTime);
 				if(restSeconds == 60)
 				{print("One Minute Left");} //Count One Minute Left

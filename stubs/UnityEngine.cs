@@ -25,7 +25,12 @@ namespace UnityEngine {
 				if (i.period > 0) i.due += i.period; else invokes.Remove(i);
 				i.target.Call(i.method);
 			}
-			for (int n = 0; n < 2; n++) foreach (var b in Live()) if (b.started) b.Call("OnGUI");
+			// OnGUI runs once a GUI event: a Layout pass before each touch's event and before Repaint.
+			foreach (var type in Input.touches.Select(t => (EventType)t.phase).Append(EventType.Repaint))
+				foreach (var pass in new[] { EventType.Layout, type }) {
+					Event.current = new Event { type = pass };
+					foreach (var b in Live()) if (b.started) b.Call("OnGUI");
+				}
 			string level = Application.asked;
 			Application.asked = null;
 			if (level != null) objects.Clear();
@@ -150,6 +155,10 @@ namespace UnityEngine {
 	public class GUIText : Component { public string text = ""; }
 	public class SpriteRenderer : Component { public Sprite sprite; public Color color = Color.white; }
 	public class Sprite { public Rect textureRect; public float pixelsPerUnit = 100; }
+
+	/// <summary>The touch events come in TouchPhase's order.</summary>
+	public enum EventType { MouseDown, MouseDrag, MouseUp, Repaint, Layout }
+	public class Event { public EventType type; public static Event current; }
 
 	public static class GUI { public static GUISkin skin; public static Color color; }
 	public class GUISkin { public GUIStyle label = new GUIStyle(); }

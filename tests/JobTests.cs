@@ -184,6 +184,8 @@ public class JobTests {
 		Assert.Equal(14, TimeManager.guiTime, 1);
 		Assert.Matches("^00:1[34]$", Get("TimerText").GetComponent<GUIText>().text);
 		Assert.False(Get("levelfail").activeSelf);
+		Host.Step("drag:5");
+		Assert.Equal(14 - 17 / 30f, TimeManager.guiTime, 1);
 		Host.Step("wait:15");
 		Assert.True(Get("levelfail").activeSelf);
 		Assert.True(TimeManager.LevelFailed);
