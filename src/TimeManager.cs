@@ -131,7 +131,7 @@ public class TimeManager : MonoBehaviour
             {
 				guiTime -= Time.deltaTime; //The Remaining Seconds of the Level
                 restSeconds = (float)(countDownSeconds - guiTime);
-				if(restSeconds == 60)
+				if(guiTime <= 60 && guiTime + Time.deltaTime > 60)
 				{print("One Minute Left");} //Count One Minute Left
 				
                 roundedRestSeconds = Mathf.CeilToInt(restSeconds);
