@@ -258,14 +258,14 @@ public class SelectShark : MonoBehaviour {
 				if(clickCount < 1)
 				{
 					
-					// When the count reaches 0 the strip returns to x = 0. Otherwise it moves 15
-					// units left of where it is now.
+					// When the count reaches 0 the strip returns to x = 0. Otherwise it moves to the
+					// place of the shark now in view, even while an earlier move is still running.
 					iTween.MoveTo(Bikes,iTween.Hash("x",clickCount*increase,"time",0.5));
 				}
 				else
 				{
 					
-					iTween.MoveTo(Bikes,iTween.Hash("x",Bikes.transform.position.x+increase,"time",0.5f));
+					iTween.MoveTo(Bikes,iTween.Hash("x",clickCount*-increase,"time",0.5f));
 				}
 				// Owning any one shark hides every panel first. The checks below can then show the
 				// panel for an unowned shark in view.
