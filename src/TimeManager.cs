@@ -130,7 +130,7 @@ public class TimeManager : MonoBehaviour
         {
             {
 				guiTime -= Time.deltaTime; //The Remaining Seconds of the Level
-                restSeconds = (float)(countDownSeconds - guiTime);
+                restSeconds = countDownSeconds - guiTime;
 				if(guiTime <= 60 && guiTime + Time.deltaTime > 60)
 				{print("One Minute Left");} //Count One Minute Left
 				
