@@ -33,7 +33,7 @@ public class TimeManager : MonoBehaviour
    
     void Start()
     {
-		_levelFail.gameObject.SetActive(false);
+		_levelFail.SetActive(false);
 		LevelFailed = false;
         instance = this;
         ResetTimer(); //Reset the level time
@@ -156,7 +156,7 @@ public class TimeManager : MonoBehaviour
 		if (guiTime <= 0.0f && GameManager.LevelCompleted == false && LevelFailed == false) //if the level is failed, send it to gameManager for take a look up
 		{
 			GameManager._gameManagerScript.LevelHasFailed(); //The Level failed
-			_levelFail.gameObject.SetActive(true);
+			_levelFail.SetActive(true);
 			LevelFailed = true;
 		}
     }

@@ -44,7 +44,6 @@ namespace UnityEngine {
 		internal List<Component> components = new List<Component>();
 		public bool activeSelf { get; private set; } = true;
 		public GameObject(string name) { this.name = name; transform = AddComponent<Transform>(); Engine.objects.Add(this); }
-		public GameObject gameObject => this;
 		public void SetActive(bool value) => activeSelf = value;
 		public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
 		public T AddComponent<T>() where T : Component, new() { var c = new T { gameObject = this }; components.Add(c); return c; }
