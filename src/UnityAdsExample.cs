@@ -8,14 +8,10 @@ public class UnityAdsExample : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		string gameId = null;
-
-		gameId = androidGameId;
-		
 		// Initialize only where ads run and only once, so a second Start never initializes the
 		// service twice.
 		if (Advertisement.isSupported && !Advertisement.isInitialized) {
-			Advertisement.Initialize (gameId, testMode);
+			Advertisement.Initialize (androidGameId, testMode);
 		} 
 	}
 }
