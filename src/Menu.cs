@@ -16,7 +16,7 @@ public class Menu : MonoBehaviour {
 	void Start () {
 	
 		anim();
-		Invoke("showLevelCompleteAd",2f);
+		Invoke("showMenuAd",2f);
 		
 	
 		
@@ -35,7 +35,7 @@ public class Menu : MonoBehaviour {
 
 	}
 	
-		void showLevelCompleteAd()
+		void showMenuAd()
 	{
 		GameConfig.mee.ShowAd();
 	}
